@@ -282,7 +282,7 @@ namespace SolreNor
             var beeswaxrecipy = new CustomRecipe(new RecipeConfig
             {
                 Amount = 1,
-                Name = "Beeswax",
+                Item = "Beeswax",
                 Enabled = true,
                 CraftingStation = "piece_workbench",
                 RepairStation = "piece_workbench",

@@ -29,4 +29,15 @@ public class PluginTests
         Assert.Equal(35, pieces.Count);
         Assert.All(pieces, p => Assert.True(p.PieceTable == "Hammer" && p.FixReference));
     }
+
+    [Fact]
+    public void BeeswaxItemAndItsWorkbenchRecipeReachTheGame()
+    {
+        Assert.Equal("Beeswax", Assert.Single(ItemManager.Instance.Items).ItemPrefab.name);
+        var recipe = Assert.Single(ItemManager.Instance.Recipes).Config;
+        Assert.Equal(("Beeswax", 1, true, "piece_workbench", "piece_workbench"),
+            (recipe.Item, recipe.Amount, recipe.Enabled, recipe.CraftingStation, recipe.RepairStation));
+        var honey = Assert.Single(recipe.Requirements);
+        Assert.Equal(("honey", 1, 1, true), (honey.Item, honey.Amount, honey.AmountPerLevel, honey.Recover));
+    }
 }
