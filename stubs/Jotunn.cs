@@ -68,11 +68,9 @@ namespace Jotunn.Entities
         public CustomItem(GameObject itemPrefab, bool fixReference)
         {
             ItemPrefab = itemPrefab;
-            FixReference = fixReference;
         }
 
         public GameObject ItemPrefab { get; }
-        public bool FixReference { get; }
     }
 
     public class CustomRecipe

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): only the members that the plugin calls. A real asset
+// Stand-in for the Unity engine (UnityEngine): only the members that the plugin and the example call. A real asset
 // bundle is built by Unity's editor; this one reads the placeholder format, one prefab name a line,
 // and holds one blank GameObject for each name.
 using System.Collections.Generic;
