@@ -294,7 +294,7 @@ namespace SolreNor
                     // for each further level, so level 2 costs 2 honey. Recover marks the honey as
                     // returned when the item is broken down.
                     Amount = 1,
-                    Item = "honey",
+                    Item = "Honey",
                     AmountPerLevel = 1,
                     Recover = true,
                 }

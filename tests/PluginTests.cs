@@ -38,6 +38,6 @@ public class PluginTests
         Assert.Equal(("Beeswax", 1, true, "piece_workbench", "piece_workbench"),
             (recipe.Item, recipe.Amount, recipe.Enabled, recipe.CraftingStation, recipe.RepairStation));
         var honey = Assert.Single(recipe.Requirements);
-        Assert.Equal(("honey", 1, 1, true), (honey.Item, honey.Amount, honey.AmountPerLevel, honey.Recover));
+        Assert.Equal(("Honey", 1, 1, true), (honey.Item, honey.Amount, honey.AmountPerLevel, honey.Recover));
     }
 }
