@@ -84,7 +84,7 @@ namespace SolreNor
             // GameObject fields it fills from the bundle. Until then those fields are null.
             LoadAssets();
             BeesWaxRecipe();
-            LoadItems();
+            AddPieces();
         }
         private void LoadAssets()
         {
@@ -151,7 +151,7 @@ namespace SolreNor
         /// piece means loading it in LoadAssets, declaring a field, and adding a pair of lines
         /// here.
         /// </summary>
-        private void LoadItems()
+        private void AddPieces()
         {
 
             // Passing true for fixReference asks Jotunn to swap placeholder references in the
