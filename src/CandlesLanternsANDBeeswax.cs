@@ -279,7 +279,7 @@ namespace SolreNor
 
             // Crafting at the workbench yields 1 wax for 1 honey. The repair station is also the
             // workbench.
-            var beeswaxrecipy = new CustomRecipe(new RecipeConfig
+            var beeswaxrecipe = new CustomRecipe(new RecipeConfig
             {
                 Amount = 1,
                 Item = "Beeswax",
@@ -302,7 +302,7 @@ namespace SolreNor
             });
             // The recipe is registered only after AddItem above, so the result item is already
             // known to ItemManager.
-            ItemManager.Instance.AddRecipe(beeswaxrecipy);
+            ItemManager.Instance.AddRecipe(beeswaxrecipe);
 
 
         }
